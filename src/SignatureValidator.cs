@@ -48,9 +48,9 @@ namespace lfcvs
             CertDataEx.InitCertData();
             for (int i = 0; i < CertDataEx.CertDataStr.Length; ++i)
             {
-                // The Base64 text itself is passed as UTF-8 bytes; X509Certificate2 accepts
-                // Base64-encoded certificate data in that form.
-                X509Certificate2 cert = new X509Certificate2(Encoding.UTF8.GetBytes(CertDataEx.CertDataStr[i]));
+                // The certificate is held as Base64 text; it is decoded to its DER bytes, the form
+                // that X509Certificate2 loads.
+                X509Certificate2 cert = new X509Certificate2(Convert.FromBase64String(CertDataEx.CertDataStr[i]));
                 
                 // With verifySignatureOnly set to true, only the signature against this key is
                 // checked. Certificate chain, expiry and revocation are not checked.
@@ -92,7 +92,7 @@ namespace lfcvs
             CertDataEx.InitCertData();
             for (int i = 0; i < CertDataEx.CertDataStr.Length; ++i)
             {
-                X509Certificate2 cert = new X509Certificate2(Encoding.UTF8.GetBytes(CertDataEx.CertDataStr[i]));
+                X509Certificate2 cert = new X509Certificate2(Convert.FromBase64String(CertDataEx.CertDataStr[i]));
 
                 if (signedXml.CheckSignature(cert, true))
                     return true;
@@ -106,7 +106,7 @@ namespace lfcvs
         /// </summary>
         private static X509Certificate2 GetCertificate()
         {
-            return new X509Certificate2(Encoding.UTF8.GetBytes(CertData.GetData()));
+            return new X509Certificate2(Convert.FromBase64String(CertData.GetData()));
         }
     }
 }

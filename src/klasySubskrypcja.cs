@@ -8,11 +8,11 @@ namespace lfcvs
     public class OpcjeClass
     {
         /// <summary>
-        /// Each repeated opcja element becomes one entry. If the opcje element has no children, the
-        /// list may be null.
+        /// Each repeated opcja element becomes one entry. The list exists from the start, so an
+        /// opcje element with no children, or a new container, gives an empty list.
         /// </summary>
         [XmlElement(ElementName = "opcja", Namespace = "http://www.mitaria.pl/ks")]
-        public List<Opcja> Opcja { get; set; }
+        public List<Opcja> Opcja { get; set; } = new List<Opcja>();
     }
 
 
@@ -44,10 +44,10 @@ namespace lfcvs
     public class ModulyClass
     {
         /// <summary>
-        /// Each repeated modul element becomes one entry; the list may be null when there are none.
+        /// Each repeated modul element becomes one entry; the list is empty when there are none.
         /// </summary>
         [XmlElement(ElementName = "modul", Namespace = "http://www.mitaria.pl/ks")]
-        public List<Modul> Modul { get; set; }
+        public List<Modul> Modul { get; set; } = new List<Modul>();
     }
 
     [XmlRoot(ElementName = "modul", Namespace = "http://www.mitaria.pl/ks")]
@@ -62,10 +62,7 @@ namespace lfcvs
         [XmlElement(ElementName = "nazwa", Namespace = "http://www.mitaria.pl/ks")]
         public string Nazwa { get; set; }
 
-        /// <summary>
-        /// Has no XmlElement attribute, so it maps to an element named after the property itself,
-        /// not to data-subskrypcji.
-        /// </summary>
+        [XmlElement(ElementName = "data-subskrypcji", Namespace = "http://www.mitaria.pl/ks")]
         public DateTime DataSubskrypcji { get; set; }
 
     }
