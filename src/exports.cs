@@ -29,8 +29,7 @@ namespace lfcvs
                     // elements. If there is none, the reader ends and Deserialize throws.
                     xmlTextReader.ReadToDescendant(@"licencja");
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(OsozEdiLic));
-                    object obj = xmlSerializer.Deserialize(xmlTextReader);
-                    instance = (OsozEdiLic)obj;
+                    instance = (OsozEdiLic)xmlSerializer.Deserialize(xmlTextReader);
                     xmlTextReader.Close();
                 }
                 fileStream.Close();
@@ -53,8 +52,7 @@ namespace lfcvs
                     xmlTextReader.XmlResolver = null;
                     xmlTextReader.ReadToDescendant(@"licencja");
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(OsozEdiLic));
-                    object obj = xmlSerializer.Deserialize(xmlTextReader);
-                    instance = (OsozEdiLic)obj;
+                    instance = (OsozEdiLic)xmlSerializer.Deserialize(xmlTextReader);
                     xmlTextReader.Close();
                 }
                 stringReader.Close();
