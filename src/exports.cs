@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Xml.Serialization;
-using System.Security.Cryptography.Xml;
 using System.IO;
 using System.Runtime.InteropServices;
 

@@ -1,9 +1,5 @@
 using System;
-using System.Linq;
 using System.Xml.Serialization;
-using System.Xml;
-using System.Security.Cryptography.Xml;
-using System.Security.Cryptography;
 using System.Runtime.InteropServices;
 
 namespace lfcvs
