@@ -44,9 +44,9 @@ namespace lfcvs
         /// This wraps the given licence without copying it. Every Init, Count and indexer call
         /// reads and writes that object's option list.
         /// </summary>
-        public OpcjeLicencji(OsozEdiLic r)
+        public OpcjeLicencji(OsozEdiLic licencja)
         {
-            licencja = r;
+            this.licencja = licencja;
         }
 
         #region IOpcje Members
@@ -92,9 +92,9 @@ namespace lfcvs
         /// This wraps the given licence without copying it. All members operate on that object's
         /// module list.
         /// </summary>
-        public ModulyLicencji(OsozEdiLic r)
+        public ModulyLicencji(OsozEdiLic licencja)
         {
-            licencja = r;
+            this.licencja = licencja;
         }
 
         #region IModuly Members
